@@ -62,7 +62,7 @@ public class MotorArray : ComObject {
   }
 
   public void setSpeedSetPoints(float[] speeds, uint size) {
-    telmedexPINVOKE.MotorArray_setSpeedSetPoints(swigCPtr, IntPtr.Zero, size);
+    telmedexPINVOKE.MotorArray_setSpeedSetPoints(swigCPtr, speeds, size);
     if (telmedexPINVOKE.SWIGPendingException.Pending) throw telmedexPINVOKE.SWIGPendingException.Retrieve();
   }
 

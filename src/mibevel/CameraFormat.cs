@@ -1,5 +1,4 @@
-namespace mibevel {
-  namespace robotino {
+namespace melvevo {
     namespace api2 {
       /// <summary>
       /// Managed handle to a native camera format (width, height, name). Native memory is freed
@@ -100,5 +99,4 @@ namespace mibevel {
 
       }
     }
-  }
 }

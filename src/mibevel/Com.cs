@@ -1,5 +1,4 @@
-namespace mibevel {
-  namespace robotino {
+namespace melvevo {
     namespace api2 {
       /// <summary>
       /// Connection to the robot server. Subclasses receive error, connected, closed, log and ping
@@ -267,5 +266,4 @@ namespace mibevel {
 
       }
     }
-  }
 }

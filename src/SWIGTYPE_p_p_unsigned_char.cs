@@ -1,0 +1,26 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace melvevo.api2 {
+
+/// <summary>
+/// Opaque handle to a native unsigned char* pointer. It owns nothing and frees nothing. The second
+/// constructor argument is ignored.
+/// </summary>
+public class SWIGTYPE_p_p_unsigned_char {
+  internal SWIGTYPE_p_p_unsigned_char(IntPtr cPtr, bool futureUse) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  protected SWIGTYPE_p_p_unsigned_char() {
+    swigCPtr = new HandleRef(null, IntPtr.Zero);
+  }
+
+  internal static HandleRef getCPtr(SWIGTYPE_p_p_unsigned_char obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+
+  private HandleRef swigCPtr;
+}
+
+}
