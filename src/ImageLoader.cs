@@ -37,6 +37,13 @@ namespace melvevo.api2
             {
                 // The Int64 address arithmetic keeps row offsets correct on 64-bit processes.
                 IntPtr destScan0 = new IntPtr(bmData.Scan0.ToInt64() + y * bmData.Stride);
+                // Format24bppRgb keeps a pixel as B,G,R in memory: swap each pixel's R and B.
+                for (int i = y * (int)step; i + 2 < y * (int)step + Math.Min(3 * (int)width, copyWidth); i += 3)
+                {
+                    byte r = managedArray[i];
+                    managedArray[i] = managedArray[i + 2];
+                    managedArray[i + 2] = r;
+                }
                 Marshal.Copy(managedArray, y * (int)step, destScan0, copyWidth);
             }
 
