@@ -12,40 +12,19 @@ class telmedexPINVOKE {
 
   public class SWIGPendingException {
     [ThreadStatic]
-    private static Exception pendingException = null;
-    private static int numExceptionsPending = 0;
-    private static object exceptionsLock = new object();
+    private static Exception pendingException;
 
     public static bool Pending {
-      get {
-        bool pending = false;
-        if (numExceptionsPending > 0)
-          if (pendingException != null)
-            pending = true;
-        return pending;
-      }
+      get { return pendingException != null; }
     }
 
     public static void Set(Exception e) {
-      if (pendingException != null)
-        throw new ApplicationException("FATAL: An earlier pending exception from unmanaged code was missed and thus not thrown (" + pendingException.ToString() + ")", e);
       pendingException = e;
-      lock(exceptionsLock) {
-        numExceptionsPending++;
-      }
     }
 
     public static Exception Retrieve() {
-      Exception e = null;
-      if (numExceptionsPending > 0) {
-        if (pendingException != null) {
-          e = pendingException;
-          pendingException = null;
-          lock(exceptionsLock) {
-            numExceptionsPending--;
-          }
-        }
-      }
+      Exception e = pendingException;
+      pendingException = null;
       return e;
     }
   }
@@ -58,7 +37,7 @@ class telmedexPINVOKE {
   static ExceptionDelegate applicationDelegate = new ExceptionDelegate(SetPendingApplicationException);
 
   static void SetPendingApplicationException(string message) {
-    SWIGPendingException.Set(new ApplicationException(message, SWIGPendingException.Retrieve()));
+    SWIGPendingException.Set(new ApplicationException(message));
   }
 
   [DllImport("telmedex")]
