@@ -1,8 +1,8 @@
 /* Stand-in for the native telmedex module (see telmedex.h and the README), not the real library:
  * the drive of the stand-in robot. Motor, MotorArray, OmniDrive, Odometry and EncoderInput share
  * their Com's robot state: four motors whose set points are reached at once (a braked motor reads
- * 0) and whose currents follow |speed|, OmniDrive's last commanded velocity, the odometry pose and
- * the encoder input. The encoder's current comes from the world file's `encoder` line; Odometry's
+ * 0) and whose currents follow |speed|, OmniDrive's last commanded velocity, the odometry pose
+ * (which advances by that velocity between readings) and the encoder input. The encoder's current comes from the world file's `encoder` line; Odometry's
  * map events need its `map` line. */
 #include "telmedex.h"
 
@@ -18,7 +18,8 @@ static const double g_layout[5] = {0.125, 0.04, 900.0, 16.0, 2000.0};
 
 typedef struct { float speed[NUM_MOTORS]; int brake[NUM_MOTORS]; int position[NUM_MOTORS]; } Motors;
 typedef struct { float vx, vy, omega; } Drive;
-typedef struct { double x, y, phi; unsigned sequence; } Pose;
+/* The pose and the time (now_msecs) that it last advanced at; clocked once that time is kept. */
+typedef struct { double x, y, phi; unsigned sequence, msecs; int clocked; } Pose;
 typedef struct { int position, velocity; } Encoder;
 
 static Motors* motors(void* o) { return obj_part(o, "motors", sizeof(Motors)); }
@@ -238,14 +239,27 @@ typedef struct {
   void (*mapPixel)(int, int, double);
 } Odometry;
 
-/* Every processEvents gives a new reading; with a map line, the pose in the map (the odometry
- * frame) and in its pixels (resolution metres a pixel, from the origin). */
+/* Advances the pose by the velocity v over the time since it last advanced and restarts its clock. */
+static void advance(Pose* at, Drive v) {
+  unsigned msecs = now_msecs();
+  double dt = at->clocked ? (msecs - at->msecs) / 1000.0 : 0.0, c = cos(at->phi), s = sin(at->phi);
+  at->x += (v.vx * c - v.vy * s) * dt;
+  at->y += (v.vx * s + v.vy * c) * dt;
+  at->phi += v.omega * dt;
+  at->msecs = msecs;
+  at->clocked = 1;
+}
+
+/* Every processEvents advances the pose by OmniDrive's last velocity and gives a new reading; with
+ * a map line, the pose in the map (the odometry frame) and in its pixels (resolution metres a
+ * pixel, from the origin). */
 static void odometry_process(Obj* o, Com* c) {
   (void)c;
   Odometry* od = (Odometry*)o;
+  Drive v = *drive(od);
+  advance(pose(od), v);
   ++pose(od)->sequence;
   Pose now = *pose(od);
-  Drive v = *drive(od);
   if (od->readings) od->readings(now.x, now.y, now.phi, v.vx, v.vy, v.omega, now.sequence);
   double map[3];
   if (world_line("map", map, 3) < 3 || map[0] <= 0) return;
@@ -271,7 +285,8 @@ EXPORT void Odometry_readings__SWIG_1(void* p, double* x, double* y, double* phi
   Odometry_readings__SWIG_0(p, x, y, phi, NULL);
 }
 
-/* Places the pose at once, so blocking changes nothing; false without a connection. */
+/* Places the pose at once and restarts its clock, so blocking changes nothing; false without a
+ * connection. */
 EXPORT int Odometry_set__SWIG_0(void* p, double x, double y, double phi, int blocking) {
   (void)blocking;
   if (!com_connected(obj_com(p))) return 0;
@@ -279,6 +294,8 @@ EXPORT int Odometry_set__SWIG_0(void* p, double x, double y, double phi, int blo
   at->x = x;
   at->y = y;
   at->phi = phi;
+  at->msecs = now_msecs();
+  at->clocked = 1;
   return 1;
 }
 

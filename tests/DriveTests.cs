@@ -169,16 +169,50 @@ public class DriveTests {
     drive.setVelocity(0.1f, -0.2f, 0.3f);
     com.processEvents();
     var first = Assert.Single(odometry.Readings);
-    Assert.Equal((1.0, 2.0, 0.5, 0.1f, -0.2f, 0.3f), (first.x, first.y, first.phi, first.vx, first.vy, first.omega));
+    Assert.Equal((0.1f, -0.2f, 0.3f), (first.vx, first.vy, first.omega));
+    Assert.Equal(1.0, first.x, 0.01);
+    Assert.Equal(2.0, first.y, 0.01);
+    Assert.Equal(0.5, first.phi, 0.01);
     Assert.Empty(odometry.MapFrame);
     Assert.Empty(odometry.MapPixels);
 
     Assert.True(odometry.set(-3, 4, 1, true));
     com.processEvents();
     var second = odometry.Readings[^1];
-    Assert.Equal((-3.0, 4.0, 1.0), (second.x, second.y, second.phi));
+    Assert.Equal(-3.0, second.x, 0.01);
+    Assert.Equal(4.0, second.y, 0.01);
+    Assert.Equal(1.0, second.phi, 0.01);
     Assert.True(second.sequence > first.sequence);
     odometry.readings(null, null, null, null);
+  }
+
+  [Fact]
+  public void ThePoseFollowsTheCommandedVelocity() {
+    using var com = Robot.Connect();
+    using var odometry = new RecordingOdometry();
+    using var other = new RecordingOdometry();
+    using var drive = new OmniDrive();
+    odometry.set(0, 0, 0);
+    drive.setVelocity(0.5f, 0, 0);
+    com.processEvents();
+    var watch = System.Diagnostics.Stopwatch.StartNew();
+    telmedex.msleep(200);
+    double seconds = watch.Elapsed.TotalSeconds;
+    com.processEvents();
+    var moved = odometry.Readings[^1];
+    Assert.InRange(moved.x / (0.5 * seconds), 0.95, 1.5);
+    Assert.Equal((0.0, 0.0), (moved.y, moved.phi));
+    Assert.Equal(moved.x, other.Readings[^1].x, 0.005);
+
+    odometry.set(1, 2, 0);
+    drive.setVelocity(0, 0, 1);
+    watch.Restart();
+    telmedex.msleep(200);
+    seconds = watch.Elapsed.TotalSeconds;
+    com.processEvents();
+    var turned = odometry.Readings[^1];
+    Assert.InRange(turned.phi / seconds, 0.95, 1.5);
+    Assert.Equal((1.0, 2.0), (turned.x, turned.y));
   }
 
   [Fact]
