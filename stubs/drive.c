@@ -2,8 +2,8 @@
  * the drive of the stand-in robot. Motor, MotorArray, OmniDrive, Odometry and EncoderInput share
  * their Com's robot state: four motors whose set points are reached at once (a braked motor reads
  * 0) and whose currents follow |speed|, OmniDrive's last commanded velocity, the odometry pose
- * (which advances by that velocity between readings) and the encoder input. The encoder's current comes from the world file's `encoder` line; Odometry's
- * map events need its `map` line. */
+ * (which advances by that velocity between readings) and the encoder input. The encoder's current
+ * comes from the world file's `encoder` line; Odometry's map events need its `map` line. */
 #include "telmedex.h"
 
 #include <math.h>
